@@ -46,10 +46,10 @@ class Plugin : BaseUnityPlugin
                         // Compares squared distance, so 20 * 20 means within 20 units of a flower.
                         if (RWCustom.Custom.DistNoSqrt(self.DangerPos, patch.flowers[p].pos) <= 20 * 20)
                         {
-                            // Fires only on the frame pickup is newly pressed (held last frame,
-                            // not this one? index 1 is the previous input) with no vertical input
+                            // Fires only on the frame pickup is newly pressed (pressed this frame,
+                            // not the last; index 1 is the previous input) with no vertical input
                             // and nothing else to grab.
-                            if (self.input[1].pckp == true && self.input[0].pckp == false && self.input[0].y == 0 && self.pickUpCandidate == null)
+                            if (self.input[0].pckp == true && self.input[1].pckp == false && self.input[0].y == 0 && self.pickUpCandidate == null)
                             {
                                 Debug.Log("Pick a Flower");
                                 AbstractPhysicalObject flztObject = new AbstractPhysicalObject(self.room.world, AbstractPhysicalObject.AbstractObjectType.KarmaFlower, null, new WorldCoordinate(self.room.abstractRoom.index, -1, -1, 0), self.room.game.GetNewID());

@@ -1,0 +1,13 @@
+using System;
+using System.Reflection;
+using BepInEx;
+using Watcher;
+var type = Array.Find(Assembly.Load("RealKarmaFlowerField").GetTypes(), t => t.IsDefined(typeof(BepInPlugin), false));
+type.GetMethod("OnEnable").Invoke(Activator.CreateInstance(type), null);
+var player = new Player { room = new Room(), DangerPos = new(float.Parse(args[0]), 0) };
+player.room.updateList.Add(new KarmaFlowerPatch { flowers = [new(new(100, 0))] });
+player.input[0].pckp = true;
+player.Update(false);
+var flower = player.grasps[0] as KarmaFlower;
+flower?.Consume();
+Console.WriteLine($"holds a karma flower: {flower != null}\ngame's own consume ran: {flower?.slatedForDeletetion == true}");
