@@ -61,6 +61,7 @@ class Plugin : BaseUnityPlugin
                                 // Placed at the player so the grab happens in reach.
                                 flztObject.realizedObject.firstChunk.pos = self.DangerPos;
                                 self.SlugcatGrab(flztObject.realizedObject, self.FreeHand());
+                                return;
                             }
                         }
                     }

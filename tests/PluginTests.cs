@@ -8,8 +8,8 @@ public class PluginTests
     static PluginTests() => plugin.OnEnable();
     static Player PressByFlower(Action<Player> block)
     {
-        var player = new Player { room = new Room(), DangerPos = new(110, 0) };
-        player.room.updateList.Add(new KarmaFlowerPatch { flowers = [new(new(100, 0))] });
+        var player = new Player { room = new Room(), DangerPos = new(10, 0) };
+        player.room.updateList.Add(new KarmaFlowerPatch { flowers = new BodyChunk[2] });
         player.input[0].pckp = true;
         block(player);
         player.Update(false);
@@ -24,8 +24,8 @@ public class PluginTests
         flower.Consume();
         Assert.False(flower.slatedForDeletetion);
         flower.slatedForDeletetion = true;
-        player.Update(false);
-        Assert.DoesNotContain(flower, plugin.flowers);
+        new Player().Update(false);
+        Assert.Empty(plugin.flowers);
     }
     [Fact]
     public void FlowerNotPickedIsConsumed()
@@ -36,7 +36,7 @@ public class PluginTests
     }
     public static TheoryData<Action<Player>> Blocks = new()
     {
-        player => player.DangerPos.X = 121,
+        player => player.DangerPos.X = 21,
         player => ((KarmaFlowerPatch)player.room.updateList[0]).shrinkFactor = 1,
         player => player.input[1].pckp = true,
         player => player.grasps = [new KarmaFlower(), new KarmaFlower()],
