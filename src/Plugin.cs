@@ -52,15 +52,15 @@ class Plugin : BaseUnityPlugin
                             if (self.input[0].pckp == true && self.input[1].pckp == false && self.input[0].y == 0 && self.pickUpCandidate == null)
                             {
                                 Debug.Log("Pick a Flower");
-                                AbstractPhysicalObject flztObject = new AbstractPhysicalObject(self.room.world, AbstractPhysicalObject.AbstractObjectType.KarmaFlower, null, new WorldCoordinate(self.room.abstractRoom.index, -1, -1, 0), self.room.game.GetNewID());
-                                self.room.abstractRoom.AddEntity(flztObject);
-                                flztObject.Realize();
+                                AbstractPhysicalObject flower = new AbstractPhysicalObject(self.room.world, AbstractPhysicalObject.AbstractObjectType.KarmaFlower, null, new WorldCoordinate(self.room.abstractRoom.index, -1, -1, 0), self.room.game.GetNewID());
+                                self.room.abstractRoom.AddEntity(flower);
+                                flower.Realize();
                                 // Tracked before grabbing so Consume on this flower is blocked.
-                                flowers.Add(flztObject.realizedObject as KarmaFlower);
-                                self.room.AddObject(flztObject.realizedObject);
+                                flowers.Add(flower.realizedObject as KarmaFlower);
+                                self.room.AddObject(flower.realizedObject);
                                 // Placed at the player so the grab happens in reach.
-                                flztObject.realizedObject.firstChunk.pos = self.DangerPos;
-                                self.SlugcatGrab(flztObject.realizedObject, self.FreeHand());
+                                flower.realizedObject.firstChunk.pos = self.DangerPos;
+                                self.SlugcatGrab(flower.realizedObject, self.FreeHand());
                                 return;
                             }
                         }
